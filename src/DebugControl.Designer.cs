@@ -1,0 +1,138 @@
+#pragma warning disable 1591
+
+namespace SmartPlay
+{
+    partial class DebugControl
+    {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.tabLog = new System.Windows.Forms.TabControl();
+            this.tabPage1 = new System.Windows.Forms.TabPage();
+            this.listBoxLog = new System.Windows.Forms.ListBox();
+            this.tabTag = new System.Windows.Forms.TabPage();
+            this.listViewTags = new System.Windows.Forms.ListView();
+            this.colName = new System.Windows.Forms.ColumnHeader();
+            this.colValue = new System.Windows.Forms.ColumnHeader();
+            this.tabLog.SuspendLayout();
+            this.tabPage1.SuspendLayout();
+            this.tabTag.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // tabLog
+            // 
+            this.tabLog.Controls.Add(this.tabPage1);
+            this.tabLog.Controls.Add(this.tabTag);
+            this.tabLog.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabLog.Location = new System.Drawing.Point(0, 0);
+            this.tabLog.Name = "tabLog";
+            this.tabLog.SelectedIndex = 0;
+            this.tabLog.Size = new System.Drawing.Size(373, 425);
+            this.tabLog.TabIndex = 0;
+            // 
+            // tabPage1
+            // 
+            this.tabPage1.Controls.Add(this.listBoxLog);
+            this.tabPage1.Location = new System.Drawing.Point(4, 22);
+            this.tabPage1.Name = "tabPage1";
+            this.tabPage1.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPage1.Size = new System.Drawing.Size(365, 399);
+            this.tabPage1.TabIndex = 0;
+            this.tabPage1.Text = "Log";
+            this.tabPage1.UseVisualStyleBackColor = true;
+            // 
+            // listBoxLog
+            // 
+            this.listBoxLog.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.listBoxLog.FormattingEnabled = true;
+            this.listBoxLog.Location = new System.Drawing.Point(3, 3);
+            this.listBoxLog.Name = "listBoxLog";
+            this.listBoxLog.Size = new System.Drawing.Size(359, 381);
+            this.listBoxLog.TabIndex = 3;
+            this.listBoxLog.SelectedIndexChanged += new System.EventHandler(this.listBoxLog_SelectedIndexChanged);
+            // 
+            // tabTag
+            // 
+            this.tabTag.Controls.Add(this.listViewTags);
+            this.tabTag.Location = new System.Drawing.Point(4, 22);
+            this.tabTag.Name = "tabTag";
+            this.tabTag.Padding = new System.Windows.Forms.Padding(3);
+            this.tabTag.Size = new System.Drawing.Size(365, 399);
+            this.tabTag.TabIndex = 1;
+            this.tabTag.Text = "Tags";
+            this.tabTag.UseVisualStyleBackColor = true;
+            // 
+            // listViewTags
+            // 
+            this.listViewTags.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.colName,
+            this.colValue});
+            this.listViewTags.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.listViewTags.FullRowSelect = true;
+            this.listViewTags.Location = new System.Drawing.Point(3, 3);
+            this.listViewTags.Name = "listViewTags";
+            this.listViewTags.Size = new System.Drawing.Size(359, 393);
+            this.listViewTags.TabIndex = 0;
+            this.listViewTags.UseCompatibleStateImageBehavior = false;
+            this.listViewTags.View = System.Windows.Forms.View.Details;
+            // 
+            // colName
+            // 
+            this.colName.Text = "Name";
+            this.colName.Width = 133;
+            // 
+            // colValue
+            // 
+            this.colValue.Text = "Value";
+            this.colValue.Width = 209;
+            // 
+            // DebugControl
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.tabLog);
+            this.Name = "DebugControl";
+            this.Size = new System.Drawing.Size(373, 425);
+            this.Load += new System.EventHandler(this.DebugControl_Load);
+            this.tabLog.ResumeLayout(false);
+            this.tabPage1.ResumeLayout(false);
+            this.tabTag.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.TabControl tabLog;
+        private System.Windows.Forms.TabPage tabPage1;
+        private System.Windows.Forms.TabPage tabTag;
+        private System.Windows.Forms.ListBox listBoxLog;
+        private System.Windows.Forms.ListView listViewTags;
+        private System.Windows.Forms.ColumnHeader colName;
+        private System.Windows.Forms.ColumnHeader colValue;
+    }
+}
+#pragma warning restore 1591
