@@ -401,7 +401,7 @@ namespace SmartPlay
                     {
                         // Maps 0..100 onto FMOD's 0..1 on a log curve: 0 → 1 - 2/2 = 0, 90 → 1 -
                         // 1/2 = 0.5, 99 → 1 - 0/2 = 1.
-                        double volResult = 1-Math.Log10(100-(double)value)/2;
+                        double volResult = 1-Math.Log10(100-(double)volumne)/2;
                         // At 100 the log of zero is negative infinity, so the result is pinned to
                         // 1.
                         if (volumne == 100)

@@ -179,19 +179,19 @@ namespace SmartPlay.Core
         }
         /// <summary>
         /// The list is cleared first, so an unrecognised extension leaves it empty. The extension
-        /// comparison is case sensitive, so ".M3U" loads nothing.
+        /// is compared ignoring case, so ".M3U" loads like ".m3u".
         /// </summary>
         public void LoadFromFile(string path)
         {
             this.Clear();
             FileInfo info = new FileInfo(path);
-            if (info.Extension == ".m3u")
+            if (String.Equals(info.Extension, ".m3u", StringComparison.OrdinalIgnoreCase))
             {
                 StreamReader sr = new StreamReader(path, System.Text.Encoding.Default);
                 this.LoadM3UFromString(sr.ReadToEnd(), path);
                 sr.Close();
             }
-            if (info.Extension == ".pls")
+            if (String.Equals(info.Extension, ".pls", StringComparison.OrdinalIgnoreCase))
             {
                 StreamReader sr = new StreamReader(path, System.Text.Encoding.Default);
                 this.LoadPLSFromString(sr.ReadToEnd(), path);
@@ -234,14 +234,14 @@ namespace SmartPlay.Core
             }
         }
         /// <summary>
-        /// Only ".m3u" is written; other extensions produce no file. Files in the playlist's own
+        /// Only ".m3u" (any case) is written; other extensions produce no file. Files in the playlist's own
         /// folder are written by bare name so the list stays portable with that folder, others by
         /// full path.
         /// </summary>
         public void SaveToFile(string path)
         {
             FileInfo info = new FileInfo(path);
-            if (info.Extension == ".m3u")
+            if (String.Equals(info.Extension, ".m3u", StringComparison.OrdinalIgnoreCase))
             {
                 String root = info.Directory.FullName;
                 StreamWriter sw = new StreamWriter(path, false, System.Text.Encoding.Default);
