@@ -183,6 +183,7 @@ namespace SmartPlay
             this.listView.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.listView1_MouseDoubleClick);
             this.listView.SelectedIndexChanged += new System.EventHandler(this.listView_SelectedIndexChanged);
             this.listView.DragEnter += new System.Windows.Forms.DragEventHandler(this.listView_DragEnter);
+            this.listView.DragDrop += new System.Windows.Forms.DragEventHandler(this.listView_DragDrop);
             // 
             // columnHeaderNumber
             // 
@@ -562,6 +563,23 @@ namespace SmartPlay
             }
         }
 
+        /// <summary>
+        /// Adds each dropped file; a file that AudioFile rejects is skipped, as the folder scan
+        /// skips it.
+        /// </summary>
+        private void listView_DragDrop(object sender, DragEventArgs e)
+        {
+            foreach (string path in (string[])e.Data.GetData(DataFormats.FileDrop))
+            {
+                try
+                {
+                    player.Playlist.Add(player.Playlist.GetPlayableObjectFromFilePath(path, null));
+                }
+                catch (PlayableObjectLoadException ex)
+                {
+                }
+            }
+        }
 
         private void listView_SelectedIndexChanged(object sender, EventArgs e)
         {
