@@ -1,0 +1,14 @@
+#!/usr/bin/env bash
+# Builds the program and its tests, starts the directory stand-in and runs every test under Mono.
+set -u
+cd "$(dirname "$0")"
+dotnet build tests/Player.Tests.csproj -nologo -v q || exit 1
+port=${DIRECTORY_PORT:-18080}
+python3 stubs/directory.py "$port" &
+stub=$!
+trap 'kill $stub 2>/dev/null' EXIT
+for i in $(seq 50); do (echo > /dev/tcp/127.0.0.1/$port) 2>/dev/null && break; sleep 0.1; done
+MONO_IOMAP=all http_proxy=http://127.0.0.1:$port mono tests/bin/Debug/net48/Player.Tests.exe | tee /tmp/player-tests.log
+code=${PIPESTATUS[0]}
+grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*' /tmp/player-tests.log | awk -F'[:,] *' '{ print $2 - $4 - $6 " passed, " $4 + $6 " failed" }'
+exit "$code"
