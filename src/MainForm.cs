@@ -193,10 +193,10 @@ namespace SmartPlay
             int width = panelSpectrum.Width;
             int height = panelSpectrum.Height;
             float[] spectrum = player.Spectrum;
-            for (int x = 0; x < width; x += 4)
+            for (int x = 0; x < width; x++)
             {
                 int bar = (int)(Math.Min(1f, spectrum[x * spectrum.Length / 2 / width] * 4) * height);
-                e.Graphics.FillRectangle(Brushes.SteelBlue, x, height - bar, 3, bar);
+                e.Graphics.FillRectangle(Brushes.SteelBlue, x, height - bar, 1, bar);
             }
             float[] waveData = player.WaveData;
             PointF[] points = new PointF[waveData.Length];

@@ -29,6 +29,7 @@ namespace FMOD
         private IDisposable decoder;
         private ReadAtEvent readAt;
         private int channels;
+        private int sampleRate;
 
         internal Sound(string name)
         {
@@ -197,11 +198,15 @@ namespace FMOD
                 }
                 if (this.readAt != null && channel < this.channels)
                 {
-                    float[] frames = new float[count * this.channels];
-                    int read = this.readAt(TimeSpan.FromMilliseconds(position), frames);
-                    for (int i = 0; i * this.channels + channel < read; i++)
+                    // Decoding starts up to 100 ms early, since a decoder's first frame after a
+                    // seek comes out damped.
+                    uint preroll = Math.Min(position, 100);
+                    int skip = (int)(preroll * this.sampleRate / 1000) * this.channels;
+                    float[] frames = new float[skip + count * this.channels];
+                    int read = this.readAt(TimeSpan.FromMilliseconds(position - preroll), frames);
+                    for (int i = 0; i < count && skip + i * this.channels + channel < read; i++)
                     {
-                        samples[i] = frames[i * this.channels + channel];
+                        samples[i] = frames[skip + i * this.channels + channel];
                     }
                 }
             }
@@ -219,6 +224,7 @@ namespace FMOD
                     ISampleProvider provider = wave.ToSampleProvider();
                     this.decoder = wave;
                     this.channels = wave.WaveFormat.Channels;
+                    this.sampleRate = wave.WaveFormat.SampleRate;
                     this.readAt = delegate(TimeSpan time, float[] buffer)
                     {
                         wave.CurrentTime = time;
@@ -230,6 +236,7 @@ namespace FMOD
                     MpegFile mpeg = new MpegFile(this.name);
                     this.decoder = mpeg;
                     this.channels = mpeg.Channels;
+                    this.sampleRate = mpeg.SampleRate;
                     this.readAt = delegate(TimeSpan time, float[] buffer)
                     {
                         mpeg.Time = time;
@@ -241,6 +248,7 @@ namespace FMOD
                     VorbisReader vorbis = new VorbisReader(this.name);
                     this.decoder = vorbis;
                     this.channels = vorbis.Channels;
+                    this.sampleRate = vorbis.SampleRate;
                     this.readAt = delegate(TimeSpan time, float[] buffer)
                     {
                         vorbis.TimePosition = time;
