@@ -6,9 +6,10 @@ dotnet build tests/Player.Tests.csproj -nologo -v q || exit 1
 port=${DIRECTORY_PORT:-18080}
 python3 stubs/directory.py "$port" &
 stub=$!
-trap 'kill $stub 2>/dev/null' EXIT
+log=$(mktemp)
+trap 'kill $stub 2>/dev/null; rm -f "$log"' EXIT
 for i in $(seq 50); do (echo > /dev/tcp/127.0.0.1/$port) 2>/dev/null && break; sleep 0.1; done
-MONO_IOMAP=all http_proxy=http://127.0.0.1:$port mono tests/bin/Debug/net48/Player.Tests.exe | tee /tmp/player-tests.log
+MONO_IOMAP=all http_proxy=http://127.0.0.1:$port mono tests/bin/Debug/net48/Player.Tests.exe | tee "$log"
 code=${PIPESTATUS[0]}
-grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*' /tmp/player-tests.log | awk -F'[:,] *' '{ print $2 - $4 - $6 " passed, " $4 + $6 " failed" }'
+grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*' "$log" | awk -F'[:,] *' '{ print $2 - $4 - $6 " passed, " $4 + $6 " failed" }'
 exit "$code"

@@ -234,9 +234,9 @@ namespace SmartPlay.Core
             }
         }
         /// <summary>
-        /// Only ".m3u" (any case) is written; other extensions produce no file. Files in the playlist's own
-        /// folder are written by bare name so the list stays portable with that folder, others by
-        /// full path.
+        /// Only ".m3u", in any case, is written; other extensions produce no file. Files in the
+        /// playlist's own folder are written by bare name so the list stays portable with that
+        /// folder, others by full path.
         /// </summary>
         public void SaveToFile(string path)
         {
