@@ -203,7 +203,16 @@ namespace FMOD
                     uint preroll = Math.Min(position, 100);
                     int skip = (int)(preroll * this.sampleRate / 1000) * this.channels;
                     float[] frames = new float[skip + count * this.channels];
-                    int read = this.readAt(TimeSpan.FromMilliseconds(position - preroll), frames);
+                    int read;
+                    try
+                    {
+                        read = this.readAt(TimeSpan.FromMilliseconds(position - preroll), frames);
+                    }
+                    catch (Exception)
+                    {
+                        // A window the decoder cannot move to or read gives silence.
+                        read = 0;
+                    }
                     for (int i = 0; i < count && skip + i * this.channels + channel < read; i++)
                     {
                         samples[i] = frames[skip + i * this.channels + channel];
