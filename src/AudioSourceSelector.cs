@@ -137,7 +137,7 @@ namespace SmartPlay
                     Application.DoEvents();
                 }
 
-                waitForm.Hide();
+                waitForm.Close();
 
                 // Files found before cancelling stay in the list even though Cancel is returned.
                 if (waitForm.WasCanceld)

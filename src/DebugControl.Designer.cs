@@ -19,6 +19,7 @@ namespace SmartPlay
             {
                 components.Dispose();
             }
+            Log.OnNewLogEntry -= new Log.NewLogEntryEvent(Log_OnNewLogEntry);
             base.Dispose(disposing);
         }
 

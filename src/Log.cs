@@ -21,9 +21,10 @@ namespace SmartPlay
         /// </summary>
         public static void Write(String msg)
         {
-            if (OnNewLogEntry != null)
+            NewLogEntryEvent handler = OnNewLogEntry;
+            if (handler != null)
             {
-                OnNewLogEntry(msg);
+                handler(msg);
             }
             lock (history)
             {

@@ -89,10 +89,9 @@ namespace SmartPlay
             /// </summary>
             public void StartPlaying(Playlist playlist)
             {
-                // Only replaces the playlist contents with a snapshot of the given list; playback
-                // is neither started nor stopped here.
-                curPlaylist.Clear();
-                curPlaylist.AddRange(playlist.ToArray());
+                // Replaces the playlist contents with a snapshot of the given list, taken before
+                // the clear so the player's own playlist works too, and plays it from the start.
+                this.StartPlaying(playlist.ToArray());
             }
 
             /// <summary>
@@ -225,6 +224,7 @@ namespace SmartPlay
                     if (loadState == OPENSTATE.ERROR)
                     {
                         fmodSound.release();
+                        fmodSound = null;
                         fmodChannel = null;
 
                         curPlayableObject.LoadException = new Core.PlayableObjectLoadException(result);
@@ -341,8 +341,8 @@ namespace SmartPlay
 
             internal void Close()
             {
-                fmodSystem.release();
                 fmodSystem.close();
+                fmodSystem.release();
             }
 
             /// <summary>

@@ -59,6 +59,10 @@ namespace SmartPlay
                     // finished.
                     this.Invoke(cb, value);
                 }
+                else
+                {
+                    SetStatusTextProc(value);
+                }
             }
         }
 

@@ -36,8 +36,15 @@ namespace SmartPlay
             // The named mutex serialises handling of forwarded command lines.
             Mutex m = new Mutex(false, "SmartPlay");
             m.WaitOne();
-            ((MainForm)this.MainForm).ProcessCommandLineArgs(e.CommandLine);
-            m.ReleaseMutex();
+            try
+            {
+                ((MainForm)this.MainForm).ProcessCommandLineArgs(e.CommandLine);
+            }
+            finally
+            {
+                m.ReleaseMutex();
+                m.Close();
+            }
         }
     }
 }

@@ -53,6 +53,7 @@ namespace SmartPlay
             GraphicsPath gp = new GraphicsPath();
             gp.AddPolygon(points);
             e.Graphics.SetClip(gp);
+            gp.Dispose();
 
             float gradW = (float)this.Width / 3;
 

@@ -30,6 +30,27 @@ namespace SmartPlay.Tests
             Assert.True(completed.WaitOne(10000));
             Assert.Equal(new[] { "Rock Antenna", "Classic Rock Radio" }, found.Select(s => s.Name));
             Assert.Equal("Guitar Hour", found[0].CurPlaying);
+
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");
+            try
+            {
+                OnlineStationFinder offline = new OnlineStationFinder();
+                completed.Reset();
+                offline.OnStationSearchCompleted += (sender, stations) =>
+                {
+                    found = stations;
+                    completed.Set();
+                };
+                offline.StartFindingStations("rock", "");
+                Assert.True(completed.WaitOne(10000));
+                Assert.Empty(found);
+                Assert.Empty(offline.GenreList);
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+            }
         }
 
         [Fact]

@@ -27,6 +27,10 @@ namespace SmartPlay.Tests
 
             Assert.Equal(300, first.Length);
             Assert.Equal(new[] { "loading a.wav", "loaded a.wav", "start a.wav", "stop a.wav", "loading b.wav", "loaded b.wav", "start b.wav" }, events);
+
+            player.StartPlaying(player.Playlist);
+            Assert.Equal(2, player.Playlist.Count);
+            Assert.Same(first, player.CurrentPlayableObject);
         }
 
         [Fact]

@@ -1,4 +1,7 @@
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using SmartPlay.Core;
 using Xunit;
 
@@ -41,6 +44,26 @@ namespace SmartPlay.Tests
             list.SaveToFile(Path.Combine(folder, "OUT.M3U"));
 
             Assert.Equal(new[] { "a.wav", other, "http://radio.example.org/stream" }, File.ReadAllLines(Path.Combine(folder, "OUT.M3U")));
+        }
+
+        [Fact]
+        public void FolderScanFindsAudioFilesAndShowsTheFolder()
+        {
+            string folder = TestAudio.NewFolder();
+            string a = TestAudio.Tone(folder, "a.wav", 300);
+            string sub = Directory.CreateDirectory(Path.Combine(folder, "sub")).FullName;
+            string b = TestAudio.Tone(sub, "B.WAV", 300);
+            File.WriteAllText(Path.Combine(folder, "notes.txt"), "not audio");
+            AudioSourceSelector selector = new AudioSourceSelector(TestAudio.NewPlayer());
+            PleaseWaitForm waitForm = new PleaseWaitForm();
+            BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+            typeof(AudioSourceSelector).GetField("waitForm", hidden).SetValue(selector, waitForm);
+
+            // The scan's own thread starts it before the wait form has a window.
+            typeof(AudioSourceSelector).GetMethod("AddFilesFromFolder", hidden).Invoke(selector, new object[] { folder });
+
+            Assert.Equal(new[] { a, b }, selector.PlayableObjectList.Select(o => ((AudioFile)o).Path));
+            Assert.Equal(sub, ((Label)typeof(PleaseWaitForm).GetField("labelStatus", hidden).GetValue(waitForm)).Text);
         }
     }
 }

@@ -37,24 +37,32 @@ namespace SmartPlay.Core
 
         private void LoadGenreListThreadProc()
         {
-            WebClient w = new WebClient();
-            String xml = Encoding.Default.GetString(w.DownloadData("http://yp.shoutcast.com/sbin/newxml.phtml"));
+            // A failed download or a malformed reply leaves the genre list empty and is logged.
+            try
+            {
+                WebClient w = new WebClient();
+                String xml = Encoding.Default.GetString(w.DownloadData("http://yp.shoutcast.com/sbin/newxml.phtml"));
             
-            XmlDocument doc = new XmlDocument();
-            // No resolver, so loading the XML never fetches external DTDs or entities.
-            doc.XmlResolver = null;
-            doc.LoadXml(xml);
+                XmlDocument doc = new XmlDocument();
+                // No resolver, so loading the XML never fetches external DTDs or entities.
+                doc.XmlResolver = null;
+                doc.LoadXml(xml);
 
-            List<string> list = new List<string>();
-            foreach (XmlNode node in doc.DocumentElement.ChildNodes)
-            {
-                // Each child element must carry a name attribute. A missing one makes this throw.
-                list.Add(node.Attributes["name"].InnerText);
+                List<string> list = new List<string>();
+                foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+                {
+                    // Each child element must carry a name attribute. A missing one makes this throw.
+                    list.Add(node.Attributes["name"].InnerText);
+                }
+
+                lock (this)
+                {
+                    this.genreList = list.ToArray();
+                }
             }
-
-            lock (this)
+            catch (Exception ex)
             {
-                this.genreList = list.ToArray();
+                Log.Write(ex.Message);
             }
         }
 
@@ -105,25 +113,34 @@ namespace SmartPlay.Core
 
         private void SearchThreadProc(object url)
         {
-            WebClient w = new WebClient();
-            String xml = Encoding.Default.GetString(w.DownloadData((String)url));
-
-            XmlDocument doc = new XmlDocument();
-            doc.XmlResolver = null;
-            doc.LoadXml(xml);
-
             List<OnlineStation> list = new List<OnlineStation>();
-            foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+            // A failed download or a malformed reply is logged and ends the search with the
+            // stations read until then, so the completion event is still raised.
+            try
             {
-                if (node.Name == "station")
-                {
-                    int id = Convert.ToInt32(node.Attributes["id"].InnerText);
-                    String name = node.Attributes["name"].InnerText;
-                    String genre = node.Attributes["genre"].InnerText;
-                    String ct = node.Attributes["ct"].InnerText;
+                WebClient w = new WebClient();
+                String xml = Encoding.Default.GetString(w.DownloadData((String)url));
 
-                    list.Add(new OnlineStation(id, name, genre, ct));
+                XmlDocument doc = new XmlDocument();
+                doc.XmlResolver = null;
+                doc.LoadXml(xml);
+
+                foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+                {
+                    if (node.Name == "station")
+                    {
+                        int id = Convert.ToInt32(node.Attributes["id"].InnerText);
+                        String name = node.Attributes["name"].InnerText;
+                        String genre = node.Attributes["genre"].InnerText;
+                        String ct = node.Attributes["ct"].InnerText;
+
+                        list.Add(new OnlineStation(id, name, genre, ct));
+                    }
                 }
+            }
+            catch (Exception ex)
+            {
+                Log.Write(ex.Message);
             }
 
             lock (this)

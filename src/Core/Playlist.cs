@@ -187,15 +187,17 @@ namespace SmartPlay.Core
             FileInfo info = new FileInfo(path);
             if (String.Equals(info.Extension, ".m3u", StringComparison.OrdinalIgnoreCase))
             {
-                StreamReader sr = new StreamReader(path, System.Text.Encoding.Default);
-                this.LoadM3UFromString(sr.ReadToEnd(), path);
-                sr.Close();
+                using (StreamReader sr = new StreamReader(path, System.Text.Encoding.Default))
+                {
+                    this.LoadM3UFromString(sr.ReadToEnd(), path);
+                }
             }
             if (String.Equals(info.Extension, ".pls", StringComparison.OrdinalIgnoreCase))
             {
-                StreamReader sr = new StreamReader(path, System.Text.Encoding.Default);
-                this.LoadPLSFromString(sr.ReadToEnd(), path);
-                sr.Close();
+                using (StreamReader sr = new StreamReader(path, System.Text.Encoding.Default))
+                {
+                    this.LoadPLSFromString(sr.ReadToEnd(), path);
+                }
             }
         }
         /// <summary>
@@ -220,8 +222,8 @@ namespace SmartPlay.Core
             {
                 suppressChangeEvent = false;
                 this.TriggerChangeEvent();
-                // Rethrowing with "throw e" resets the exception's stack trace to this line.
-                throw e;
+                // A bare "throw" keeps the exception's original stack trace.
+                throw;
             }
             suppressChangeEvent = false;
             TriggerChangeEvent();
