@@ -31,39 +31,39 @@ namespace SmartPlay
         /// </summary>
         private void InitializeComponent()
         {
-            this.tabLog = new System.Windows.Forms.TabControl();
-            this.tabPage1 = new System.Windows.Forms.TabPage();
+            this.tabControl = new System.Windows.Forms.TabControl();
+            this.tabLog = new System.Windows.Forms.TabPage();
             this.listBoxLog = new System.Windows.Forms.ListBox();
             this.tabTag = new System.Windows.Forms.TabPage();
             this.listViewTags = new System.Windows.Forms.ListView();
             this.colName = new System.Windows.Forms.ColumnHeader();
             this.colValue = new System.Windows.Forms.ColumnHeader();
+            this.tabControl.SuspendLayout();
             this.tabLog.SuspendLayout();
-            this.tabPage1.SuspendLayout();
             this.tabTag.SuspendLayout();
             this.SuspendLayout();
             // 
+            // tabControl
+            // 
+            this.tabControl.Controls.Add(this.tabLog);
+            this.tabControl.Controls.Add(this.tabTag);
+            this.tabControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabControl.Location = new System.Drawing.Point(0, 0);
+            this.tabControl.Name = "tabControl";
+            this.tabControl.SelectedIndex = 0;
+            this.tabControl.Size = new System.Drawing.Size(373, 425);
+            this.tabControl.TabIndex = 0;
+            // 
             // tabLog
             // 
-            this.tabLog.Controls.Add(this.tabPage1);
-            this.tabLog.Controls.Add(this.tabTag);
-            this.tabLog.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tabLog.Location = new System.Drawing.Point(0, 0);
+            this.tabLog.Controls.Add(this.listBoxLog);
+            this.tabLog.Location = new System.Drawing.Point(4, 22);
             this.tabLog.Name = "tabLog";
-            this.tabLog.SelectedIndex = 0;
-            this.tabLog.Size = new System.Drawing.Size(373, 425);
+            this.tabLog.Padding = new System.Windows.Forms.Padding(3);
+            this.tabLog.Size = new System.Drawing.Size(365, 399);
             this.tabLog.TabIndex = 0;
-            // 
-            // tabPage1
-            // 
-            this.tabPage1.Controls.Add(this.listBoxLog);
-            this.tabPage1.Location = new System.Drawing.Point(4, 22);
-            this.tabPage1.Name = "tabPage1";
-            this.tabPage1.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage1.Size = new System.Drawing.Size(365, 399);
-            this.tabPage1.TabIndex = 0;
-            this.tabPage1.Text = "Log";
-            this.tabPage1.UseVisualStyleBackColor = true;
+            this.tabLog.Text = "Log";
+            this.tabLog.UseVisualStyleBackColor = true;
             // 
             // listBoxLog
             // 
@@ -114,12 +114,12 @@ namespace SmartPlay
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.tabLog);
+            this.Controls.Add(this.tabControl);
             this.Name = "DebugControl";
             this.Size = new System.Drawing.Size(373, 425);
             this.Load += new System.EventHandler(this.DebugControl_Load);
+            this.tabControl.ResumeLayout(false);
             this.tabLog.ResumeLayout(false);
-            this.tabPage1.ResumeLayout(false);
             this.tabTag.ResumeLayout(false);
             this.ResumeLayout(false);
 
@@ -127,8 +127,8 @@ namespace SmartPlay
 
         #endregion
 
-        private System.Windows.Forms.TabControl tabLog;
-        private System.Windows.Forms.TabPage tabPage1;
+        private System.Windows.Forms.TabControl tabControl;
+        private System.Windows.Forms.TabPage tabLog;
         private System.Windows.Forms.TabPage tabTag;
         private System.Windows.Forms.ListBox listBoxLog;
         private System.Windows.Forms.ListView listViewTags;
