@@ -84,7 +84,7 @@ namespace SmartPlay
             this.toolStrip.Size = new System.Drawing.Size(441, 23);
             this.toolStrip.TabIndex = 4;
             this.toolStrip.Text = "toolStrip1";
-            this.toolStrip.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.toolStrip1_ItemClicked);
+            this.toolStrip.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.toolStrip_ItemClicked);
             // 
             // toolStripSplitButtonAdd
             // 
@@ -140,7 +140,7 @@ namespace SmartPlay
             this.toolStripSplitButtonRemove.Name = "toolStripSplitButtonRemove";
             this.toolStripSplitButtonRemove.Size = new System.Drawing.Size(32, 20);
             this.toolStripSplitButtonRemove.Text = "Remove";
-            this.toolStripSplitButtonRemove.ButtonClick += new System.EventHandler(this.toolStripSplitButtonDel_ButtonClick);
+            this.toolStripSplitButtonRemove.ButtonClick += new System.EventHandler(this.toolStripSplitButtonRemove_ButtonClick);
             // 
             // toolStripMenuItemRemoveSelected
             // 
@@ -180,7 +180,7 @@ namespace SmartPlay
             this.listView.TabIndex = 5;
             this.listView.UseCompatibleStateImageBehavior = false;
             this.listView.View = System.Windows.Forms.View.Details;
-            this.listView.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.listView1_MouseDoubleClick);
+            this.listView.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.listView_MouseDoubleClick);
             this.listView.SelectedIndexChanged += new System.EventHandler(this.listView_SelectedIndexChanged);
             this.listView.DragEnter += new System.Windows.Forms.DragEventHandler(this.listView_DragEnter);
             this.listView.DragDrop += new System.Windows.Forms.DragEventHandler(this.listView_DragDrop);
@@ -533,7 +533,7 @@ namespace SmartPlay
         /// Plays only when exactly one row is selected; a double click with several or no rows
         /// selected does nothing.
         /// </summary>
-        private void listView1_MouseDoubleClick(object sender, MouseEventArgs e)
+        private void listView_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             if (listView.SelectedItems.Count == 1)
             {
@@ -546,7 +546,7 @@ namespace SmartPlay
             toolStripSplitButtonAdd.ShowDropDown();
         }
 
-        private void toolStripSplitButtonDel_ButtonClick(object sender, EventArgs e)
+        private void toolStripSplitButtonRemove_ButtonClick(object sender, EventArgs e)
         {
             toolStripSplitButtonRemove.ShowDropDown();
         }
@@ -586,7 +586,7 @@ namespace SmartPlay
 
         }
 
-        private void toolStrip1_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        private void toolStrip_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
 
         }
