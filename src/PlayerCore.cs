@@ -271,11 +271,11 @@ namespace SmartPlay
                     if (startnext)
                     {
                         int index = -1;
-                        // Reference comparison through the object casts finds the finished item;
-                        // if it occurs more than once, the last occurrence wins.
+                        // Reference comparison finds the finished item; if it occurs more than
+                        // once, the last occurrence wins.
                         for (int i = 0; i < this.Playlist.Count; i++)
                         {
-                            if ((object)this.Playlist[i] == (object)prevPlayableObject)
+                            if (this.Playlist[i] == prevPlayableObject)
                             {
                                 index = i;
                             }

@@ -51,9 +51,9 @@ namespace SmartPlay.Core
             // at the first error or the first non-string tag.
             while (sound.getTag(null, -1, ref tag) == FMOD.RESULT.OK && tag.datatype == FMOD.TAGDATATYPE.STRING)
             {
-                String tagName = (string)tag.name;
+                String tagName = tag.name;
                 // Tag data is read as an ANSI string.
-                String tagValue = (string)System.Runtime.InteropServices.Marshal.PtrToStringAnsi(tag.data);
+                String tagValue = System.Runtime.InteropServices.Marshal.PtrToStringAnsi(tag.data);
 
                 // Every string tag goes into the raw list, and a later value overwrites an earlier
                 // one.
