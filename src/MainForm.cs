@@ -34,7 +34,6 @@ namespace SmartPlay
             player.OnStartLoadingPlayableObject += new PlayerCore.StartLoadingPlayableObjectEvent(player_OnStateChanged);
             player.OnStopLoadingPlayableObject += new PlayerCore.StopLoadingPlayableObjectEvent(player_OnStateChanged);
             player.OnCurrentPlayableObjectTagInformationChanged += new PlayerCore.CurrentPlayableObjectTagInformationChangedEvent(player_OnStateChanged);
-            player.OnPausedChanged += new PlayerCore.PausedChangedEvent(player_OnPausedChanged);
             player.OnPlayPositionChanged += new PlayerCore.PlayPositionChangedEvent(player_OnPlayPositionChanged);
             finder.OnStationSearchCompleted += new OnlineStationFinder.StationSearchCompletedEvent(finder_OnStationSearchCompleted);
             Config.OnConfigValueChanged += new Config.ConfigValueChangedEvent(Config_OnConfigValueChanged);
@@ -154,17 +153,11 @@ namespace SmartPlay
         }
 
         /// <summary>
-        /// Shows the current object's title and what can be done now.
+        /// Shows the current object's title; the buttons follow on the next timer tick.
         /// </summary>
         private void player_OnStateChanged(object sender, PlayableObject playableObject)
         {
             labelTitle.Text = player.CurrentPlayableObject != null ? player.CurrentPlayableObject.DisplayTitle : "";
-            UpdateControls();
-        }
-
-        private void player_OnPausedChanged(object sender, bool newState)
-        {
-            UpdateControls();
         }
 
         private void player_OnPlayPositionChanged(object sender, int playPosition)
